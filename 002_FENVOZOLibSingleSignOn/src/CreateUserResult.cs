@@ -12,7 +12,7 @@ namespace FENVOZO.Lib.SingleSignOn {
     public class CreateUserResult {
         #region "Variable Declarations"
         public object ProviderUserKey;
-        public MembershipUser User;
+        public MembershipUserProxy User;
         public MembershipCreateStatus CreateStatus;
 
         #endregion
@@ -33,7 +33,7 @@ namespace FENVOZO.Lib.SingleSignOn {
         /// <summary>
         /// Only the user and the status are set here. ProviderUserKey stays null.
         /// </summary>
-        public CreateUserResult(MembershipUser user, MembershipCreateStatus status)
+        public CreateUserResult(MembershipUserProxy user, MembershipCreateStatus status)
         {
             User = user;
             CreateStatus = status;

@@ -14,7 +14,8 @@ namespace FENVOZO.Lib.SingleSignOn {
         private string sUrl;
 
         public WebServiceMembershipProvider() { 
-            // The key stays empty unless Initialize runs in static mode.
+            // The key stays empty until Initialize reads it in static mode or GenerateSession gets
+            // one in dynamic mode.
             sServiceKey = string.Empty;
         }
 
@@ -46,8 +47,8 @@ namespace FENVOZO.Lib.SingleSignOn {
                 // In static mode the key is read once at startup, so a missing or unreadable key
                 // file makes initialization fail.
                 SecurityContext.CurrentKey = MediumTrustSecurity.ReadKeyFile(MediumTrustSecurity.ResolveKeyFile(keyfile));
-                // The provider keeps its own copy of the key; later changes to
-                // SecurityContext.CurrentKey do not reach sServiceKey.
+                // The provider keeps its own copy of the key; only GenerateSession replaces it, and
+                // other changes to SecurityContext.CurrentKey do not reach sServiceKey.
                 sServiceKey = SecurityContext.CurrentKey;
             }
             else if(mode.ToUpper().Trim() == "DYNAMIC") SecurityContext.Mode = WebServiceSecurityMode.Dynamic;
@@ -217,7 +218,7 @@ namespace FENVOZO.Lib.SingleSignOn {
 
         public override string GetPassword(string username, string answer) {
             MembershipService service = GetServiceInstance();
-            ServiceResponse response = service.GetNumberOfUsersOnline(sServiceKey);
+            ServiceResponse response = service.GetPassword(sServiceKey, username, answer);
             if (response.Result == eResult.Success) {
                 if(response.Data != null) return response.Data.ToString();
                 throw new ServiceException("Response contains no data.");
@@ -400,7 +401,7 @@ namespace FENVOZO.Lib.SingleSignOn {
             MembershipService service = GetServiceInstance();
             ServiceResponse response = service.GenerateSession(username, password);
             if (response.Result == eResult.Success) {
-                SecurityContext.CurrentKey = response.Data.ToString();
+                sServiceKey = SecurityContext.CurrentKey = response.Data.ToString();
                 return true;
             }
             // An InvalidRegistration result means bad credentials and returns false; any other

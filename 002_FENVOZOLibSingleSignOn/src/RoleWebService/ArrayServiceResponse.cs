@@ -1,3 +1,5 @@
+using FENVOZO.Lib.SingleSignOn.MembershipWebService;
+
 namespace FENVOZO.Lib.SingleSignOn.RoleWebService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.1433")]
     [System.SerializableAttribute()]

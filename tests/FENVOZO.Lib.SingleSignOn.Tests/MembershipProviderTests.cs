@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Web.Security;
+using Xunit;
+
+namespace FENVOZO.Lib.SingleSignOn.Tests {
+    [Collection("Service")]
+    public class MembershipProviderTests {
+        private readonly ServiceFixture fixture;
+        private readonly WebServiceMembershipProvider provider;
+
+        public MembershipProviderTests(ServiceFixture fixture) {
+            this.fixture = fixture;
+            provider = fixture.CreateProvider(fixture.KeyFile);
+        }
+
+        private MembershipUser Create(string name, string email = null) {
+            MembershipCreateStatus status;
+            MembershipUser user = provider.CreateUser(name, "secret1", email ?? name + "@example.org", "Pet?", "cat", true, null, out status);
+            Assert.Equal(MembershipCreateStatus.Success, status);
+            return user;
+        }
+
+        [Fact]
+        public void CreatedUserIsFoundByNameAndByProviderKey() {
+            MembershipUser created = Create("carol");
+            Assert.Equal("carol", created.UserName);
+            Assert.Equal("carol@example.org", created.Email);
+            Assert.True(created.IsApproved);
+
+            MembershipUser byName = provider.GetUser("carol", false);
+            Assert.Equal(created.ProviderUserKey, byName.ProviderUserKey);
+            Assert.Equal("Pet?", byName.PasswordQuestion);
+            Assert.Equal("carol", provider.GetUser(created.ProviderUserKey, true).UserName);
+        }
+
+        [Fact]
+        public void ValidateUserLocksOutAtTheMaximumAndUnlockClearsIt() {
+            Create("dave");
+            Assert.True(provider.ValidateUser("dave", "secret1"));
+            Assert.False(provider.ValidateUser("dave", "wrong"));
+
+            for (int i = 1; i < provider.MaxInvalidPasswordAttempts; i++) provider.ValidateUser("dave", "wrong");
+            Assert.True(provider.GetUser("dave", false).IsLockedOut);
+            Assert.False(provider.ValidateUser("dave", "secret1"));
+
+            Assert.True(provider.UnlockUser("dave"));
+            Assert.False(provider.GetUser("dave", false).IsLockedOut);
+            Assert.True(provider.ValidateUser("dave", "secret1"));
+        }
+
+        [Fact]
+        public void FindsPageByNameByEmailAndAllWithTheTotal() {
+            Create("find-a", "a@find.test");
+            Create("find-b", "b@find.test");
+            Create("find-c", "c@other.test");
+            int total;
+
+            MembershipUserCollection page = provider.FindUsersByName("find-%", 1, 2, out total);
+            Assert.Equal(3, total);
+            Assert.Equal(new[] { "find-c" }, page.Cast<MembershipUser>().Select(u => u.UserName));
+
+            page = provider.FindUsersByEmail("%@find.test", 0, 10, out total);
+            Assert.Equal(2, total);
+            Assert.Equal(new[] { "find-a", "find-b" }, page.Cast<MembershipUser>().Select(u => u.UserName));
+
+            page = provider.GetAllUsers(0, 2, out total);
+            Assert.Equal(2, page.Count);
+            Assert.True(total >= 3);
+        }
+
+        [Fact]
+        public void ChangesPasswordAndQuestionOnlyWithTheRightPassword() {
+            Create("erin");
+            Assert.False(provider.ChangePassword("erin", "wrong", "secret2"));
+            Assert.True(provider.ChangePassword("erin", "secret1", "secret2"));
+            Assert.True(provider.ValidateUser("erin", "secret2"));
+
+            Assert.False(provider.ChangePasswordQuestionAndAnswer("erin", "secret1", "Town?", "york"));
+            Assert.True(provider.ChangePasswordQuestionAndAnswer("erin", "secret2", "Town?", "york"));
+            Assert.Equal("Town?", provider.GetUser("erin", false).PasswordQuestion);
+        }
+
+        [Fact]
+        public void ResetPasswordGivesTheNewPasswordThatGetPasswordReturns() {
+            Create("fred");
+            string password = provider.ResetPassword("fred", "cat");
+            Assert.True(provider.ValidateUser("fred", password));
+            Assert.Equal(password, provider.GetPassword("fred", "cat"));
+
+            ServiceException wrongAnswer = Assert.Throws<ServiceException>(() => provider.GetPassword("fred", "dog"));
+            Assert.StartsWith("Server Error: Error: ", wrongAnswer.Message);
+        }
+
+        [Fact]
+        public void UpdateUserKeepsTheChangesAndDeleteUserRemovesIt() {
+            MembershipUser user = Create("gina");
+            user.Email = "gina@new.test";
+            user.Comment = "moved";
+            user.IsApproved = false;
+            provider.UpdateUser(user);
+
+            MembershipUser stored = provider.GetUser("gina", false);
+            Assert.Equal("gina@new.test", stored.Email);
+            Assert.Equal("moved", stored.Comment);
+            Assert.False(stored.IsApproved);
+            Assert.Equal("gina", provider.GetUserNameByEmail("gina@new.test"));
+
+            Assert.True(provider.DeleteUser("gina", true));
+            Assert.False(provider.DeleteUser("gina", true));
+        }
+
+        [Fact]
+        public void NewUserCountsAsOnline() {
+            int before = provider.GetNumberOfUsersOnline();
+            Create("hank");
+            Assert.Equal(before + 1, provider.GetNumberOfUsersOnline());
+        }
+
+        [Fact]
+        public void PolicyPropertiesComeFromTheService() {
+            Assert.True(provider.EnablePasswordReset);
+            Assert.True(provider.EnablePasswordRetrieval);
+            Assert.Equal(3, provider.MaxInvalidPasswordAttempts);
+            Assert.Equal(0, provider.MinRequiredNonAlphanumericCharacters);
+            Assert.Equal(6, provider.MinRequiredPasswordLength);
+            Assert.Equal(10, provider.PasswordAttemptWindow);
+            Assert.Equal(MembershipPasswordFormat.Clear, provider.PasswordFormat);
+            Assert.Equal("", provider.PasswordStrengthRegularExpression);
+            Assert.True(provider.RequiresQuestionAndAnswer);
+            Assert.True(provider.RequiresUniqueEmail);
+        }
+
+        [Fact]
+        public void ApplicationNameIsSetThenRead() {
+            provider.ApplicationName = "/shop";
+            Assert.Equal("/shop", provider.ApplicationName);
+        }
+
+        [Fact]
+        public void CreateUserReportsRefusalsWithNoUser() {
+            Create("ivy");
+            MembershipCreateStatus status;
+            Assert.Null(provider.CreateUser("ivy", "secret1", "other@example.org", "q", "a", true, null, out status));
+            Assert.Equal(MembershipCreateStatus.DuplicateUserName, status);
+            Assert.Null(provider.CreateUser("ivy2", "secret1", "ivy@example.org", "q", "a", true, null, out status));
+            Assert.Equal(MembershipCreateStatus.DuplicateEmail, status);
+            Assert.Null(provider.CreateUser("ivy3", "short", "ivy3@example.org", "q", "a", true, null, out status));
+            Assert.Equal(MembershipCreateStatus.InvalidPassword, status);
+        }
+
+        [Fact]
+        public void KeyTheServiceDoesNotKnowIsRefused() {
+            string keyFile = Path.GetTempFileName();
+            MediumTrustSecurity.WriteKeyFile(keyFile, "unknown-key");
+            WebServiceMembershipProvider stranger = fixture.CreateProvider(keyFile);
+            File.Delete(keyFile);
+
+            ServiceException refused = Assert.Throws<ServiceException>(() => stranger.ValidateUser("carol", "secret1"));
+            Assert.StartsWith("Server Error: InvalidSession: ", refused.Message);
+        }
+
+        [Fact]
+        public void InitializeNeedsServiceUrlAndAReadableKeyFile() {
+            Assert.Throws<ArgumentNullException>(() => new WebServiceMembershipProvider().Initialize("SingleSignOn",
+                new NameValueCollection { { "ServiceMode", "Static" }, { "ServiceKeyFile", fixture.KeyFile } }));
+
+            ApplicationException missing = Assert.Throws<ApplicationException>(
+                () => fixture.CreateProvider(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xkey")));
+            Assert.StartsWith("Cannot read local key file.", missing.Message);
+        }
+    }
+}
