@@ -86,16 +86,19 @@ def date(value):
     return value.isoformat(timespec="seconds")
 
 
+def is_online(user):
+    return user["last_activity"] > datetime.now() - ONLINE_WINDOW
+
+
 def proxy(user, name="Data"):
     """A user as the client's MembershipUserProxy."""
-    online = user["last_activity"] > datetime.now() - ONLINE_WINDOW
     fields = [
         ("Comment", escape(user["comment"])),
         ("CreationDate", date(user["created"])),
         ("Email", escape(user["email"])),
         ("IsApproved", "true" if user["approved"] else "false"),
         ("IsLockedOut", "true" if user["locked"] else "false"),
-        ("IsOnline", "true" if online else "false"),
+        ("IsOnline", "true" if is_online(user) else "false"),
         ("LastActivityDate", date(user["last_activity"])),
         ("LastLoginDate", date(user["last_login"])),
         ("LastPasswordChangedDate", date(user["password_changed"])),
@@ -162,6 +165,11 @@ def check_password(user, password):
     return False
 
 
+def signs_in(user, password):
+    """The password is right and the user is approved."""
+    return check_password(user, password) and user["approved"]
+
+
 def create_user(a):
     name, password, email = a.text("username"), a.text("password"), a.text("email") or ""
     if find(name):
@@ -190,7 +198,7 @@ def create_user(a):
 
 def validate_user(a):
     user = find(a.text("username"))
-    if not check_password(user, a.text("password")) or not user["approved"]:
+    if not signs_in(user, a.text("password")):
         return ok(False)
     user["last_login"] = user["last_activity"] = datetime.now()
     return ok(True)
@@ -249,8 +257,8 @@ def get_user(user, online):
 
 def update_user(a):
     sent = a.element("user")
-    values = Args(sent) if sent is not None else None
-    user = find(values.text("UserName")) if values else None
+    values = Args(sent if sent is not None else [])
+    user = find(values.text("UserName"))
     if user is None:
         return fail("Error", "The user was not found.")
     email = values.text("Email") or ""
@@ -278,7 +286,7 @@ def set_application_name(a):
 
 def generate_session(a):
     user = find(a.text("username"))
-    if not check_password(user, a.text("password")) or not user["approved"]:
+    if not signs_in(user, a.text("password")):
         return fail("InvalidRegistration", "The user name or password is wrong.")
     key = secrets.token_hex(16)
     state["sessions"].add(key)
@@ -308,8 +316,7 @@ OPERATIONS = {
     "FindUsersByName1": lambda a: page([u for u in state["users"].values() if like(a.text("usernameToMatch"), u["name"])],
                                        a.number("pageIndex"), a.number("pageSize")),
     "GetAllUsers1": lambda a: page(state["users"].values(), a.number("pageIndex"), a.number("pageSize")),
-    "GetNumberOfUsersOnline": lambda a: ok(sum(1 for u in state["users"].values()
-                                               if u["last_activity"] > datetime.now() - ONLINE_WINDOW)),
+    "GetNumberOfUsersOnline": lambda a: ok(sum(1 for u in state["users"].values() if is_online(u))),
     "GetPassword": get_password,
     "GetUser2": lambda a: get_user(find(a.text("username")), a.flag("userIsOnline")),
     "GetUser4": lambda a: get_user(next((u for u in state["users"].values() if u["key"] == a.text("providerUserKey")), None),

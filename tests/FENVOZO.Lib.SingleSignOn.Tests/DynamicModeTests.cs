@@ -15,15 +15,9 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
             this.fixture = fixture;
         }
 
-        private void CreateUser(string name) {
-            MembershipCreateStatus status;
-            fixture.CreateProvider(fixture.KeyFile).CreateUser(name, "secret1", name + "@dynamic.test", "q", "a", true, null, out status);
-            Assert.Equal(MembershipCreateStatus.Success, status);
-        }
-
         [Fact]
         public void InitializeKeyGivesTheKeyThatEveryCallSendsUntilExpired() {
-            CreateUser("jack");
+            fixture.CreateUser("jack");
             fixture.RunInHost(() => {
                 Assert.True(SecurityContext.InitializeKey("jack", "secret1"));
                 Assert.Equal(WebServiceSecurityMode.Dynamic, SecurityContext.Mode);
@@ -39,7 +33,7 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
 
         [Fact]
         public void InitializeKeyWithWrongCredentialsGivesNoKey() {
-            CreateUser("kate");
+            fixture.CreateUser("kate");
             fixture.RunInHost(() => {
                 Assert.False(SecurityContext.InitializeKey("kate", "wrong"));
                 Assert.Throws<ApplicationException>(() => SecurityContext.CurrentKey);

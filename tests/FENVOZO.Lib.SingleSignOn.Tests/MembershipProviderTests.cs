@@ -16,16 +16,9 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
             provider = fixture.CreateProvider(fixture.KeyFile);
         }
 
-        private MembershipUser Create(string name, string email = null) {
-            MembershipCreateStatus status;
-            MembershipUser user = provider.CreateUser(name, "secret1", email ?? name + "@example.org", "Pet?", "cat", true, null, out status);
-            Assert.Equal(MembershipCreateStatus.Success, status);
-            return user;
-        }
-
         [Fact]
         public void CreatedUserIsFoundByNameAndByProviderKey() {
-            MembershipUser created = Create("carol");
+            MembershipUser created = fixture.CreateUser("carol");
             Assert.Equal("carol", created.UserName);
             Assert.Equal("carol@example.org", created.Email);
             Assert.True(created.IsApproved);
@@ -38,7 +31,7 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
 
         [Fact]
         public void ValidateUserLocksOutAtTheMaximumAndUnlockClearsIt() {
-            Create("dave");
+            fixture.CreateUser("dave");
             Assert.True(provider.ValidateUser("dave", "secret1"));
             Assert.False(provider.ValidateUser("dave", "wrong"));
 
@@ -53,9 +46,9 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
 
         [Fact]
         public void FindsPageByNameByEmailAndAllWithTheTotal() {
-            Create("find-a", "a@find.test");
-            Create("find-b", "b@find.test");
-            Create("find-c", "c@other.test");
+            fixture.CreateUser("find-a", "a@find.test");
+            fixture.CreateUser("find-b", "b@find.test");
+            fixture.CreateUser("find-c", "c@other.test");
             int total;
 
             MembershipUserCollection page = provider.FindUsersByName("find-%", 1, 2, out total);
@@ -73,7 +66,7 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
 
         [Fact]
         public void ChangesPasswordThenQuestionAndAnswer() {
-            Create("erin");
+            fixture.CreateUser("erin");
             Assert.True(provider.ChangePassword("erin", "secret1", "secret2"));
             Assert.True(provider.ValidateUser("erin", "secret2"));
 
@@ -83,7 +76,7 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
 
         [Fact]
         public void ResetPasswordGivesTheNewPasswordThatGetPasswordReturns() {
-            Create("fred");
+            fixture.CreateUser("fred");
             string password = provider.ResetPassword("fred", "cat");
             Assert.True(provider.ValidateUser("fred", password));
             Assert.Equal(password, provider.GetPassword("fred", "cat"));
@@ -91,7 +84,7 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
 
         [Fact]
         public void UpdateUserKeepsTheChangesAndDeleteUserRemovesIt() {
-            MembershipUser user = Create("gina");
+            MembershipUser user = fixture.CreateUser("gina");
             user.Email = "gina@new.test";
             user.Comment = "moved";
             user.IsApproved = false;
@@ -111,7 +104,7 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
         [Fact]
         public void NewUserCountsAsOnline() {
             int before = provider.GetNumberOfUsersOnline();
-            Create("hank");
+            fixture.CreateUser("hank");
             Assert.Equal(before + 1, provider.GetNumberOfUsersOnline());
         }
 
@@ -137,7 +130,7 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
 
         [Fact]
         public void DuplicateUserNameGivesItsStatusAndNoUser() {
-            Create("ivy");
+            fixture.CreateUser("ivy");
             MembershipCreateStatus status;
             Assert.Null(provider.CreateUser("ivy", "secret1", "other@example.org", "q", "a", true, null, out status));
             Assert.Equal(MembershipCreateStatus.DuplicateUserName, status);

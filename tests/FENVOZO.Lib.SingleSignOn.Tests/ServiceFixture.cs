@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
 using System.Web.Configuration;
+using System.Web.Security;
 using Xunit;
 
 namespace FENVOZO.Lib.SingleSignOn.Tests {
@@ -38,6 +39,16 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
             provider.Initialize("SingleSignOn", new NameValueCollection {
                 { "ServiceUrl", Url }, { "ServiceMode", "Static" }, { "ServiceKeyFile", keyFile } });
             return provider;
+        }
+
+        /// <summary>
+        /// Creates a user with the password "secret1" and the answer "cat" through a static-mode provider.
+        /// </summary>
+        public MembershipUser CreateUser(string name, string email = null) {
+            MembershipCreateStatus status;
+            MembershipUser user = CreateProvider(KeyFile).CreateUser(name, "secret1", email ?? name + "@example.org", "Pet?", "cat", true, null, out status);
+            Assert.Equal(MembershipCreateStatus.Success, status);
+            return user;
         }
 
         /// <summary>
