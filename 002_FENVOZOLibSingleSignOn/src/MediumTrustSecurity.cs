@@ -80,8 +80,8 @@ namespace FENVOZO.Lib.SingleSignOn {
                     else {
                         var asm = Assembly.GetExecutingAssembly();
                         var uri = new Uri(asm.CodeBase);
-                        var dir = Path.GetDirectoryName(Path.GetDirectoryName(uri.AbsolutePath));
-                        filename = string.Format("{0}\\{1}", dir, filename.Replace("~/", ""));
+                        var dir = Path.GetDirectoryName(Path.GetDirectoryName(uri.LocalPath));
+                        filename = Path.Combine(dir, filename.Replace("~/", ""));
                     }
                 }
             }

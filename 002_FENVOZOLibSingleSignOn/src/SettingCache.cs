@@ -34,17 +34,22 @@ namespace FENVOZO.Lib.SingleSignOn
             Dictionary<string, string> settingMap = obj as Dictionary<string, string>;
             if (settingMap != null)
             {
-                // A missing key throws rather than returning null. Null comes back only when the
-                // cached object is not a string dictionary.
-                if (settingMap.ContainsKey(key))
+                // The cached dictionary is shared by every request, so each reader and writer
+                // holds its lock.
+                lock (settingMap)
                 {
-                    return settingMap[key];
-                }
-                else
-                {
-                    // An explicit check is used so the error message names the key, where the
-                    // indexer alone would throw KeyNotFoundException.
-                    throw new Exception("Setting not found [" + key + "].");
+                    // A missing key throws rather than returning null. Null comes back only when the
+                    // cached object is not a string dictionary.
+                    if (settingMap.ContainsKey(key))
+                    {
+                        return settingMap[key];
+                    }
+                    else
+                    {
+                        // An explicit check is used so the error message names the key, where the
+                        // indexer alone would throw KeyNotFoundException.
+                        throw new Exception("Setting not found [" + key + "].");
+                    }
                 }
             }
             return null;
@@ -65,13 +70,16 @@ namespace FENVOZO.Lib.SingleSignOn
             Dictionary<string, string> settingMap = obj as Dictionary<string, string>;
             if (settingMap != null)
             {
-                if (settingMap.ContainsKey(key))
+                lock (settingMap)
                 {
-                    settingMap[key] = value;
-                }
-                else
-                {
-                    settingMap.Add(key, value);
+                    if (settingMap.ContainsKey(key))
+                    {
+                        settingMap[key] = value;
+                    }
+                    else
+                    {
+                        settingMap.Add(key, value);
+                    }
                 }
             }
         }

@@ -47,8 +47,8 @@ namespace FENVOZO.Lib.SingleSignOn {
                 // In static mode the key is read once at startup, so a missing or unreadable key
                 // file makes initialization fail.
                 SecurityContext.CurrentKey = MediumTrustSecurity.ReadKeyFile(MediumTrustSecurity.ResolveKeyFile(keyfile));
-                // The provider keeps its own copy of the key; only GenerateSession replaces it, and
-                // other changes to SecurityContext.CurrentKey do not reach sServiceKey.
+                // The provider keeps its own copy of the key; only GenerateSession and ExpireKey
+                // change it, and other changes to SecurityContext.CurrentKey do not reach sServiceKey.
                 sServiceKey = SecurityContext.CurrentKey;
             }
             else if(mode.ToUpper().Trim() == "DYNAMIC") SecurityContext.Mode = WebServiceSecurityMode.Dynamic;
@@ -417,9 +417,9 @@ namespace FENVOZO.Lib.SingleSignOn {
             if (!string.IsNullOrEmpty(sServiceKey)) {
                 MembershipService service = GetServiceInstance();
                 service.ExpireSession(sServiceKey);
-                // Only the shared context key is cleared; sServiceKey keeps its value after this
-                // call.
-                SecurityContext.CurrentKey = null;
+                // Both the provider's key and the shared context key are cleared, so later calls
+                // send no key until GenerateSession gets a new one.
+                sServiceKey = SecurityContext.CurrentKey = null;
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Web.Security;
 using Xunit;
 
@@ -41,7 +42,7 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
         }
 
         [Fact]
-        public void KeyFileIsWrittenAndReadBackBesideTheProgram() {
+        public void KeyFileIsWrittenAndReadBackBesideTheProgramOrAboveTheLibrary() {
             string program = Path.GetFullPath(Environment.GetCommandLineArgs()[0]);
             Assert.Equal(Path.Combine(Path.GetDirectoryName(program), "sso.xkey"), MediumTrustSecurity.ResolveKeyFile("@sso.xkey"));
 
@@ -49,6 +50,15 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
             MediumTrustSecurity.WriteKeyFile(path, "key <&> value");
             Assert.Equal("key <&> value", MediumTrustSecurity.ReadKeyFile(path));
             File.Delete(path);
+
+            // "~/name" outside a web request: the folder above the library's, here one with a space.
+            string site = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + " site");
+            string library = Path.Combine(Directory.CreateDirectory(Path.Combine(site, "bin")).FullName, "FENVOZO.Lib.SingleSignOn.dll");
+            File.Copy(typeof(MediumTrustSecurity).Assembly.Location, library);
+            MediumTrustSecurity.WriteKeyFile(Path.Combine(site, "sso.xkey"), "site key");
+            MethodInfo resolve = Assembly.LoadFile(library).GetType(typeof(MediumTrustSecurity).FullName).GetMethod("ResolveKeyFile");
+            Assert.Equal("site key", MediumTrustSecurity.ReadKeyFile((string)resolve.Invoke(null, new object[] { "~/sso.xkey" })));
+            Directory.Delete(site, true);
         }
     }
 }

@@ -148,6 +148,13 @@ namespace FENVOZO.Lib.SingleSignOn.Tests {
         }
 
         [Fact]
+        public void ExpiredStaticKeyIsNoLongerSent() {
+            provider.ExpireKey();
+            ServiceException refused = Assert.Throws<ServiceException>(() => provider.ValidateUser("carol", "secret1"));
+            Assert.StartsWith("Server Error: InvalidSession: ", refused.Message);
+        }
+
+        [Fact]
         public void InitializeNeedsServiceUrlAndAReadableKeyFile() {
             Assert.Throws<ArgumentNullException>(() => new WebServiceMembershipProvider().Initialize("SingleSignOn",
                 new NameValueCollection { { "ServiceMode", "Static" }, { "ServiceKeyFile", fixture.KeyFile } }));

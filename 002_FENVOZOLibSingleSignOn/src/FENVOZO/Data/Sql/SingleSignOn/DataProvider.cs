@@ -16,7 +16,7 @@ namespace FENVOZO.Data.Sql.SingleSignOn
 
 		public DataProvider()
 		{
-			ConnectionString = ConnectionString;
+			ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["LocalSqlServer"].ConnectionString;
 		}
 
 		public DataProvider(String connection_string)
