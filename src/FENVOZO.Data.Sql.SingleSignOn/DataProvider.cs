@@ -34,10 +34,10 @@ namespace FENVOZO.Data.Sql.SingleSignOn
 		}
 
 		/// <summary>
-		/// Despite the name, this returns true when the column holds a value and false for DB NULL.
-		/// Callers assign a field only when it is true, so NULL columns keep the Session defaults.
+		/// True when the column holds a value, false for DB NULL. Callers assign a field only when it
+		/// is true, so NULL columns keep the Session defaults.
 		/// </summary>
-		public static bool CheckDBNull(SqlDataReader reader, string column_name) {
+		public static bool HasValue(SqlDataReader reader, string column_name) {
 			return !reader.IsDBNull(reader.GetOrdinal(column_name));
 		}
 
@@ -148,15 +148,15 @@ namespace FENVOZO.Data.Sql.SingleSignOn
 
 					// Only the first row is read.
 					if (reader.Read()) {
-						if (CheckDBNull(reader, "ID"))
+						if (HasValue(reader, "ID"))
 							data.ID = reader.GetGuid(reader.GetOrdinal("ID"));
-						if (CheckDBNull(reader, "UserID"))
+						if (HasValue(reader, "UserID"))
 							data.UserID = reader.GetGuid(reader.GetOrdinal("UserID"));
-						if (CheckDBNull(reader, "LastActiveDate"))
+						if (HasValue(reader, "LastActiveDate"))
 							data.LastActiveDate = reader.GetDateTime(reader.GetOrdinal("LastActiveDate"));
-						if (CheckDBNull(reader, "ExpirationDate"))
+						if (HasValue(reader, "ExpirationDate"))
 							data.ExpirationDate = reader.GetDateTime(reader.GetOrdinal("ExpirationDate"));
-						if (CheckDBNull(reader, "Key"))
+						if (HasValue(reader, "Key"))
 							data.Key = reader.GetString(reader.GetOrdinal("Key"));
 					}
 				} catch (Exception ex) {
@@ -191,15 +191,15 @@ namespace FENVOZO.Data.Sql.SingleSignOn
 					SqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
 
 					if (reader.Read()) {
-						if (CheckDBNull(reader, "ID"))
+						if (HasValue(reader, "ID"))
 							data.ID = reader.GetGuid(reader.GetOrdinal("ID"));
-						if (CheckDBNull(reader, "UserID"))
+						if (HasValue(reader, "UserID"))
 							data.UserID = reader.GetGuid(reader.GetOrdinal("UserID"));
-						if (CheckDBNull(reader, "LastActiveDate"))
+						if (HasValue(reader, "LastActiveDate"))
 							data.LastActiveDate = reader.GetDateTime(reader.GetOrdinal("LastActiveDate"));
-						if (CheckDBNull(reader, "ExpirationDate"))
+						if (HasValue(reader, "ExpirationDate"))
 							data.ExpirationDate = reader.GetDateTime(reader.GetOrdinal("ExpirationDate"));
-						if (CheckDBNull(reader, "Key"))
+						if (HasValue(reader, "Key"))
 							data.Key = reader.GetString(reader.GetOrdinal("Key"));
 					}
 				} catch (Exception ex) {
@@ -324,15 +324,15 @@ namespace FENVOZO.Data.Sql.SingleSignOn
 					while (reader.Read()) {
 						// A fresh Session for each row, so list entries never share state.
 						Session data = new Session();
-						if (CheckDBNull(reader, "ID"))
+						if (HasValue(reader, "ID"))
 							data.ID = reader.GetGuid(reader.GetOrdinal("ID"));
-						if (CheckDBNull(reader, "UserID"))
+						if (HasValue(reader, "UserID"))
 							data.UserID = reader.GetGuid(reader.GetOrdinal("UserID"));
-						if (CheckDBNull(reader, "LastActiveDate"))
+						if (HasValue(reader, "LastActiveDate"))
 							data.LastActiveDate = reader.GetDateTime(reader.GetOrdinal("LastActiveDate"));
-						if (CheckDBNull(reader, "ExpirationDate"))
+						if (HasValue(reader, "ExpirationDate"))
 							data.ExpirationDate = reader.GetDateTime(reader.GetOrdinal("ExpirationDate"));
-						if (CheckDBNull(reader, "Key"))
+						if (HasValue(reader, "Key"))
 							data.Key = reader.GetString(reader.GetOrdinal("Key"));
 
 						list.Add(data);

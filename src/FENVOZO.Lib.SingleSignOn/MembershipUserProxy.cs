@@ -122,7 +122,6 @@ namespace FENVOZO.Lib.SingleSignOn {
             IsOnline = user.IsOnline;
 			LastActivityDate = user.LastActivityDate;
 			LastLoginDate = user.LastLoginDate;
-			LastActivityDate = user.LastActivityDate;
 			LastPasswordChangedDate = user.LastPasswordChangedDate;
 			PasswordQuestion = user.PasswordQuestion;
 			ProviderName = user.ProviderName;
