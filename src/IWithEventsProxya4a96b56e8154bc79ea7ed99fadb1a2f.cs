@@ -60,35 +60,25 @@ static IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f() {
 	}
 	public virtual event System.EventHandler Foo {
 		add {
-			RhinoMocksTestCase.FakeWithEvents TargetTypeTokenInvocationadd_Foo_1 = __target;
-			IInterceptor[] p_intsInvocationadd_Foo_1 = __interceptors;
-			System.Type typeTokenInvocationadd_Foo_1 = typeTokenCache;
-			System.Reflection.MethodInfo methodTokenInvocationadd_Foo_1 = tokenCache1;
-			System.Reflection.MethodInfo methodOnTargetTokenInvocationadd_Foo_1 = tokenCache8;
 			IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f.Invocationadd_Foo_1 invocationInvocationadd_Foo_1;
 			object[] arguments;
 			arguments = new object[1];
-			arguments[0] = ((object) (value));
+			arguments[0] = value;
 			// The invocation receives the target's add_Foo as its method token and the interface's
 			// add_Foo as its method-on-target token, so interceptors see both. A null handler is
 			// passed through in the argument array unchanged.
-			invocationInvocationadd_Foo_1 = new IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f.Invocationadd_Foo_1(TargetTypeTokenInvocationadd_Foo_1, p_intsInvocationadd_Foo_1, typeTokenInvocationadd_Foo_1, methodTokenInvocationadd_Foo_1, methodOnTargetTokenInvocationadd_Foo_1, arguments, this);
+			invocationInvocationadd_Foo_1 = new IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f.Invocationadd_Foo_1(__target, __interceptors, typeTokenCache, tokenCache1, tokenCache8, arguments, this);
 			// Proceed walks the interceptor chain. The target's accessor is reached only if the
 			// interceptors let the call through.
 			invocationInvocationadd_Foo_1.Proceed();
 		}
 		remove {
-			RhinoMocksTestCase.FakeWithEvents TargetTypeTokenInvocationremove_Foo_2 = __target;
-			IInterceptor[] p_intsInvocationremove_Foo_2 = __interceptors;
-			System.Type typeTokenInvocationremove_Foo_2 = typeTokenCache;
-			System.Reflection.MethodInfo methodTokenInvocationremove_Foo_2 = tokenCache2;
-			System.Reflection.MethodInfo methodOnTargetTokenInvocationremove_Foo_2 = tokenCache9;
 			IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f.Invocationremove_Foo_2 invocationInvocationremove_Foo_2;
 			object[] arguments;
 			arguments = new object[1];
-			arguments[0] = ((object) (value));
+			arguments[0] = value;
 			// This mirrors the add accessor, using tokenCache2 and tokenCache9 for remove_Foo.
-			invocationInvocationremove_Foo_2 = new IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f.Invocationremove_Foo_2(TargetTypeTokenInvocationremove_Foo_2, p_intsInvocationremove_Foo_2, typeTokenInvocationremove_Foo_2, methodTokenInvocationremove_Foo_2, methodOnTargetTokenInvocationremove_Foo_2, arguments, this);
+			invocationInvocationremove_Foo_2 = new IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f.Invocationremove_Foo_2(__target, __interceptors, typeTokenCache, tokenCache2, tokenCache9, arguments, this);
 			invocationInvocationremove_Foo_2.Proceed();
 		}
 	}
@@ -96,18 +86,17 @@ static IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f() {
 		// SetType makes the formatter record ProxyObjectReference instead of this class, so
 		// deserialization rebuilds a proxy from the values below. The throwOnError argument is
 		// true, so serialization fails outright if that type cannot be loaded.
-		System.Type generatedProxyType = Type.GetType("Castle.DynamicProxy.Serialization.ProxyObjectReference, Castle.DynamicProxy2, Version=2.0.0.1, Culture=neutral, PublicKeyToken=407dd0808d44fbdc", true, false);
-		((System.Runtime.Serialization.SerializationInfo) (info)).SetType(generatedProxyType);
-		((System.Runtime.Serialization.SerializationInfo) (info)).AddValue("__interceptors", ((object) (this.__interceptors)));
+		info.SetType(Type.GetType("Castle.DynamicProxy.Serialization.ProxyObjectReference, Castle.DynamicProxy2, Version=2.0.0.1, Culture=neutral, PublicKeyToken=407dd0808d44fbdc", true, false));
+		info.AddValue("__interceptors", this.__interceptors);
 		string[] interfaces;
 		// No extra interfaces are recorded; the single proxied interface travels separately under
 		// "__theInterface".
 		interfaces = new string[0];
-		((System.Runtime.Serialization.SerializationInfo) (info)).AddValue("__interfaces", ((object) (interfaces)));
-		((System.Runtime.Serialization.SerializationInfo) (info)).AddValue("__baseType", ((object) ((System.Type) (typeof(object)))));
-		((System.Runtime.Serialization.SerializationInfo) (info)).AddValue("__target", ((object) (this.__target)));
-		((System.Runtime.Serialization.SerializationInfo) (info)).AddValue("__interface_generator_type", ((int) (1)));
-		((System.Runtime.Serialization.SerializationInfo) (info)).AddValue("__theInterface", ((object) (@"Castle.DynamicProxy.Tests.RhinoMocksTestCase+IWithEvents, Castle.DynamicProxy2.Tests, Version=1.1.0.0, Culture=neutral, PublicKeyToken=407dd0808d44fbdc")));
+		info.AddValue("__interfaces", interfaces);
+		info.AddValue("__baseType", typeof(object));
+		info.AddValue("__target", this.__target);
+		info.AddValue("__interface_generator_type", 1);
+		info.AddValue("__theInterface", @"Castle.DynamicProxy.Tests.RhinoMocksTestCase+IWithEvents, Castle.DynamicProxy2.Tests, Version=1.1.0.0, Culture=neutral, PublicKeyToken=407dd0808d44fbdc");
 	}
 	[Serializable()]
 	public sealed class Invocationadd_Foo_1 : AbstractInvocation {
@@ -121,7 +110,7 @@ static IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f() {
 			this.target = constructorArgument0;
 		}
 		public sealed override void InvokeMethodOnTarget() {
-			((RhinoMocksTestCase.FakeWithEvents)(this.target)).Foo += ((System.EventHandler)(((object)(this.GetArgumentValue(0)))));
+			((RhinoMocksTestCase.FakeWithEvents)(this.target)).Foo += (System.EventHandler)this.GetArgumentValue(0);
 		}
 	}
 	[Serializable()]
@@ -135,7 +124,7 @@ static IWithEventsProxya4a96b56e8154bc79ea7ed99fadb1a2f() {
 			this.target = constructorArgument0;
 		}
 		public sealed override void InvokeMethodOnTarget() {
-			((RhinoMocksTestCase.FakeWithEvents)(this.target)).Foo -= ((System.EventHandler)(((object)(this.GetArgumentValue(0)))));
+			((RhinoMocksTestCase.FakeWithEvents)(this.target)).Foo -= (System.EventHandler)this.GetArgumentValue(0);
 		}
 	}
 }
